@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ObstacleGeneratorRoot : MonoBehaviour
+{
+    public BackgroundTypes BackgroundType;
+
+    public void Init()
+    {
+        // Includes inactive children? No: only active generators beneath this root get Init, each
+        // once per call.
+        var generators = GetComponentsInChildren<ObstaclesGenerator>();
+        for(int q=0; q < generators.Length; q++)
+        {
+            generators[q].Init();
+        }
+    }
+}

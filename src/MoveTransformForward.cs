@@ -13,10 +13,11 @@ public class MoveTransformForward : MonoBehaviour
 
     void Update()
     {
+        transform.Translate(this._direction * Time.deltaTime);
     }
 
     /// <summary>
-    /// Only stores the value; this component never moves its transform.
+    /// Velocity in units per second along the transform's own axes.
     /// </summary>
     public void SetSpeed(Vector3 newDirection)
     {

@@ -188,8 +188,7 @@ public class InterstitialIntegration : MonoBehaviour {
         Debug.Log("ADS hasCachedChartboost = "+ hasCachedChartboost);
 
         // applovin
-        bool hasCachedApplovin = false;
-        hasCachedApplovin = AppLovin.HasPreloadedInterstitial(null);
+        bool hasCachedApplovin = AppLovin.HasPreloadedInterstitial(null);
         Debug.Log("ADS hasCachedApplovin = " + hasCachedApplovin);
         // AppLovin has priority; Chartboost is used only when AppLovin has nothing preloaded.
         if (hasCachedApplovin) 

@@ -6,8 +6,7 @@ public class ObstacleGeneratorRoot : MonoBehaviour
 
     public void Init()
     {
-        // Includes inactive children? No: only active generators beneath this root get Init, each
-        // once per call.
+        // Only active generators beneath this root get Init, each once per call.
         var generators = GetComponentsInChildren<ObstaclesGenerator>();
         for(int q=0; q < generators.Length; q++)
         {
